@@ -1,0 +1,785 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Threading;
+using System.Windows.Forms;
+
+namespace FENRINOR
+{
+    public partial class GUIForm : Form
+    {
+        //ACO参数
+        //信息素浓度相对权重
+        double a = 2.0;
+        //可见性相对权重
+        double B = 6.5;
+        //信息素衰减度
+        double p = 0.45;
+        //最大运行次数
+        int Tmax = 3000;
+        //信息素衰减最小值
+        double PhenomenonEvaporation = 0.00001;
+        //信息素积累最大值
+        double PhenomenonRangeMax = 30;
+
+        //当前TSP最短长度
+        double TotalLength = Double.PositiveInfinity;
+        //ACO算法的堆栈，存储当前蚂蚁的解决方案
+        int[,] AntGoal;
+        //信息素矩阵
+        double[,] TPheromone;
+        //本次迭代来到城市i和移动到城市j的启发式因子等于城市距离倒数
+        double[,] nij;
+        //残余信息素
+        double[,] oT;
+        //城市是否已经遍历
+        int[,] IfCitiesVisited;
+        //还没有遍历的城市
+        int[,] CitiesToGo;
+        //当前迭代每只蚂蚁路径的长度
+        double[] ACOOptDistance;
+        //上一次迭代的最短距离
+        double CurrentTourLegth = Double.PositiveInfinity;
+
+        //蚂蚁个数
+        int AntCount;
+        //城市个数
+        int CitiesNum;
+        //城市矩阵
+        double[,] CitiesPosition;
+        //城市坐标X的范围值
+        double[] PositoinX;
+        //城市坐标Y的范围值
+        double[] PositionY;
+        //存储当前最短路径
+        int[] Path;
+        //城市之间的距离矩阵
+        double[,] CityDistance;
+        //城市是否被遍历过
+        int[] VisitedCity;
+
+        //构造函数
+        public GUIForm()
+        {
+            InitializeComponent();
+        }
+
+        //工具栏菜单 打开文件
+        private void openToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            //先配置当前内置参数
+            labelName.Text = "";
+            labelDimension.Text = "";
+            labelOPTLength.Text = "";
+            labelCurrentTourLength.Text = "";
+            labelImprovement.Text = "";
+            labelProgress.Text = "";
+            //初始化打开文件的窗口
+            OpenFileDialog openFileDialog = new OpenFileDialog();
+            openFileDialog.Filter = "(*.tsp;)|*.tsp;";
+            openFileDialog.InitialDirectory = Application.StartupPath + "\\TSP Files";
+            String strPath;
+            // The minimum starts at Double.MaxValue and the maximum at 0, so every real coordinate
+            // lowers the first, and the recorded maximum is never below 0.
+            PositoinX = new double[2] { Double.MaxValue, 0 };
+            PositionY = new double[2] { Double.MaxValue, 0 };
+            if (openFileDialog.ShowDialog() == DialogResult.OK)
+            {
+                strPath = openFileDialog.FileName;
+                StreamReader sRead = new StreamReader(strPath);
+                string strTxet;
+                //标记是否已经到了城市坐标位置
+                String strFlag = "no";
+                int iPostion = 0;
+                // Reading stops at a line that is exactly "EOF" or at the end of the stream,
+                // whichever comes first.
+                while ((strTxet = sRead.ReadLine()) != null && strTxet != "EOF")
+                {
+                    //对城市名字赋值
+                    if (strTxet.Contains("NAME"))
+                    {
+                        string[] result = strTxet.Split(':');
+                        labelName.Text = result[1];
+                    }
+                    //对最优路径赋值
+                    if (strTxet.Contains("Optimum"))
+                    {
+                        //注意中英文字符的宽度
+                        int index = strTxet.IndexOf("is") + 2;
+                        labelOPTLength.Text = strTxet.Substring(index);
+                    }
+                    //对城市数量进行赋值
+                    if (strTxet.Contains("DIMENSION"))
+                    {
+                        string[] result = strTxet.Split(':');
+                        labelDimension.Text = result[1] + " cities";
+                        // Trim removes the spaces around the number after the colon before it is
+                        // parsed.
+                        CitiesNum = Int32.Parse(result[1].Trim());//去掉\r\n
+                        //根据城市个数开辟相应的空间
+                        CitiesPosition = new double[CitiesNum, 2];
+                        Path = new int[CitiesNum];
+                        CityDistance = new double[CitiesNum, CitiesNum];
+                        VisitedCity = new int[CitiesNum];
+                        setBar(0, CitiesNum);
+                    }
+                    //对城市坐标进行解析
+                    if (strFlag == "yes")
+                    {
+                        // Splits on single spaces, taking field 0 as the node number and fields 1
+                        // and 2 as x and y. A run of spaces between fields would shift these
+                        // indexes.
+                        string[] result = strTxet.Split(' ');
+                        //X 坐标
+                        CitiesPosition[iPostion, 0] = Double.Parse(result[1]);
+                        //Y 坐标
+                        CitiesPosition[iPostion, 1] = Double.Parse(result[2]);
+                        //解析整个x轴范围
+                        if (PositoinX[0] > CitiesPosition[iPostion, 0])
+                        {
+                            PositoinX[0] = CitiesPosition[iPostion, 0];
+                        }
+                        if (PositoinX[1] < CitiesPosition[iPostion, 0])
+                        {
+                            PositoinX[1] = CitiesPosition[iPostion, 0];
+                        }
+                        //解析整个y轴范围
+                        if (PositionY[0] > CitiesPosition[iPostion, 1])
+                        {
+                            PositionY[0] = CitiesPosition[iPostion, 1];
+                        }
+                        if (PositionY[1] < CitiesPosition[iPostion, 1])
+                        {
+                            PositionY[1] = CitiesPosition[iPostion, 1];
+                        }
+                        iPostion++;
+                        ShowProcessing(iPostion);
+                    }
+                    //判断文件是否解析到城市坐标
+                    if (strTxet.Contains("NODE_COORD_SECTION"))
+                    {
+                        strFlag = "yes";
+                    }
+                }
+                sRead.Close();
+                //绘制城市矩阵图
+                DrawCitiesPoints();
+                //计算城市之间的距离
+                CalculateDistance();
+            }
+        }
+
+        //计算城市之间的距离
+        private void CalculateDistance()
+        {
+            //初始化进度条
+            setBar(0, CitiesNum);
+            for (int iRow = 0; iRow < CitiesNum; iRow++)
+            {
+                for (int iCol = 0; iCol < CitiesNum; iCol++)
+                {
+                    //计算两个城市之间的欧氏距离
+                    CityDistance[iRow, iCol] = Math.Sqrt(
+                        (CitiesPosition[iRow, 0] - CitiesPosition[iCol, 0]) * (CitiesPosition[iRow, 0] - CitiesPosition[iCol, 0]) +
+                        (CitiesPosition[iRow, 1] - CitiesPosition[iCol, 1]) * (CitiesPosition[iRow, 1] - CitiesPosition[iCol, 1]));
+                }
+                ShowProcessing(iRow + 1);
+            }
+        }
+
+
+        //显示进度条
+        public void ShowProcessing(int iBarValue)
+        {
+            // Solver threads call this, so any change to the bar is marshalled to the UI thread
+            // through Invoke.
+            if (progressBarTSP.InvokeRequired)
+            {
+                Action<int> actionDelegete = (iTemp) =>
+                {
+                    progressBarTSP.Value = iTemp;//进度条增加
+                };
+                // Only the cross-thread path clamps the value to Maximum. The direct assignment
+                // below passes the value through unchanged.
+                progressBarTSP.Invoke(actionDelegete, iBarValue > progressBarTSP.Maximum ? progressBarTSP.Maximum : iBarValue);//MAIN线程进度条增加
+            }
+            else
+            {
+                progressBarTSP.Value = iBarValue;//进度条增加
+            }
+        }
+
+        //初始化进度条的值
+        public void setBar(int ValueMin, int ValueMax)
+        {
+            // Called from solver threads, so the new range is set on the UI thread through Invoke.
+            if (progressBarTSP.InvokeRequired)
+            {
+                Action<int, int> actionDelegete = (BarMin, BarMax) =>
+                {
+                    progressBarTSP.Minimum = BarMin;
+                    progressBarTSP.Maximum = BarMax;
+                };
+                progressBarTSP.Invoke(actionDelegete, ValueMin, ValueMax); //MAIN线程进度条增加
+            }
+            else
+            {
+                progressBarTSP.Minimum = ValueMin;
+                progressBarTSP.Maximum = ValueMax;
+            }
+        }
+
+        //GUI窗口初始化函数
+        private void GUIForm_Load(object sender, EventArgs e)
+        {
+            //配置当前内置参数
+            labelName.Text = "";
+            labelDimension.Text = "";
+            labelOPTLength.Text = "";
+            labelCurrentTourLength.Text = "";
+            labelImprovement.Text = "";
+            labelProgress.Text = "";
+        }
+
+        //绘制城市位置图函数
+        private void DrawCitiesPoints()
+        {
+            //初始化进度条
+            setBar(0, CitiesNum);
+            if (CitiesInMap.InvokeRequired)
+            {
+                Action actionDelegete = () =>
+                {
+                    double width = (double)CitiesInMap.Width;
+                    double height = (double)CitiesInMap.Height;
+                    //设置开始点的坐标与结束点的坐标
+                    double CenterX = (width - 30) / (PositoinX[1] - PositoinX[0]);
+                    double CenterY = (height - 30) / (PositionY[1] - PositionY[0]);
+                    //设置笔刷
+                    SolidBrush sb = new SolidBrush(Color.Red);
+                    CitiesInMap.Image = null;
+                    Image img = new Bitmap(CitiesInMap.Width, CitiesInMap.Height);
+                    Graphics g = Graphics.FromImage(img);
+                    g.Clear(Color.White);
+                    double x_image;
+                    double y_image;
+                    for (int iPosition = 0; iPosition < CitiesNum; iPosition++)
+                    {
+                        //计算城市映射到窗体中的坐标
+                        x_image = (CitiesPosition[iPosition, 0] - PositoinX[0]) * CenterX;
+                        y_image = (CitiesPosition[iPosition, 1] - PositionY[0]) * CenterY;
+                        g.FillEllipse(sb, new RectangleF((float)x_image, (float)y_image, 5f, 5f));
+                        ShowProcessing(iPosition + 1);
+                    }
+                    CitiesInMap.Image = img;
+                };
+                CitiesInMap.Invoke(actionDelegete);
+            }
+            else
+            {
+                double width = (double)CitiesInMap.Width;
+                double height = (double)CitiesInMap.Height;
+                //设置开始点的坐标与结束点的坐标
+                double CenterX = (width - 30) / (PositoinX[1] - PositoinX[0]);
+                double CenterY = (height - 30) / (PositionY[1] - PositionY[0]);
+                //设置笔刷
+                SolidBrush sb = new SolidBrush(Color.Red);
+                CitiesInMap.Image = null;
+                Image img = new Bitmap(CitiesInMap.Width, CitiesInMap.Height);
+                Graphics g = Graphics.FromImage(img);
+                g.Clear(Color.White);
+                double x_image;
+                double y_image;
+                for (int iPosition = 0; iPosition < CitiesNum; iPosition++)
+                {
+                    //计算城市映射到窗体中的坐标
+                    x_image = (CitiesPosition[iPosition, 0] - PositoinX[0]) * CenterX;
+                    y_image = (CitiesPosition[iPosition, 1] - PositionY[0]) * CenterY;
+                    g.FillEllipse(sb, new RectangleF((float)x_image, (float)y_image, 5f, 5f));
+                    ShowProcessing(iPosition + 1);
+                }
+                CitiesInMap.Image = img;
+            }
+        }
+
+        //绘制城市线段图
+        public void DrawPathsLines()
+        {
+            if (CitiesInMap.InvokeRequired)
+            {
+                Action actionDelegete = () =>
+                {
+                    double width = (double)CitiesInMap.Width;
+                    double height = (double)CitiesInMap.Height;
+                    //设置开始点的坐标与结束点的坐标
+                    double CenterX = (width - 30) / (PositoinX[1] - PositoinX[0]);
+                    double CenterY = (height - 30) / (PositionY[1] - PositionY[0]);
+                    //设置笔刷
+                    SolidBrush sb = new SolidBrush(Color.Red);
+                    CitiesInMap.Image = null;
+                    Image img = new Bitmap(CitiesInMap.Width, CitiesInMap.Height);
+                    Graphics g = Graphics.FromImage(img);
+                    g.Clear(Color.White);
+                    setBar(0, CitiesNum - 1);
+                    double x_image_L;
+                    double y_image_L;
+                    for (int iPosition = 0; iPosition < CitiesNum; iPosition++)
+                    {
+                        //计算城市映射到窗体中的坐标
+                        x_image_L = (CitiesPosition[iPosition, 0] - PositoinX[0]) * CenterX;
+                        y_image_L = (CitiesPosition[iPosition, 1] - PositionY[0]) * CenterY;
+                        g.FillEllipse(sb, new RectangleF((float)x_image_L, (float)y_image_L, 5f, 5f));
+                        ShowProcessing(iPosition);
+                    }
+                    double x_image_from;
+                    double y_image_from;
+                    double x_image_to;
+                    double y_image_to;
+                    //笔是用来画图形的边框线条的
+                    Pen p = new Pen(Color.Black, 1.0f);
+                    setBar(1, CitiesNum - 1);
+                    // Draws the CitiesNum - 1 edges between consecutive Path entries. The edge
+                    // back to the start is added after the loop.
+                    for (int iPaths = 1; iPaths < CitiesNum; iPaths++)
+                    {
+                        x_image_from = (CitiesPosition[Path[iPaths - 1], 0] - PositoinX[0]) * CenterX;
+                        y_image_from = (CitiesPosition[Path[iPaths - 1], 1] - PositionY[0]) * CenterY;
+                        x_image_to = (CitiesPosition[Path[iPaths], 0] - PositoinX[0]) * CenterX;
+                        y_image_to = (CitiesPosition[Path[iPaths], 1] - PositionY[0]) * CenterY;
+                        g.DrawLine(p, new PointF((float)x_image_from, (float)y_image_from), new PointF((float)x_image_to, (float)y_image_to));
+                        ShowProcessing(iPaths);
+                    }
+                    //绘制首位相连的点
+                    x_image_from = (CitiesPosition[Path[0], 0] - PositoinX[0]) * CenterX;
+                    y_image_from = (CitiesPosition[Path[0], 1] - PositionY[0]) * CenterY;
+                    x_image_to = (CitiesPosition[Path[CitiesNum - 1], 0] - PositoinX[0]) * CenterX;
+                    y_image_to = (CitiesPosition[Path[CitiesNum - 1], 1] - PositionY[0]) * CenterY;
+                    // Closing edge from the last city back to Path[0], which completes the round
+                    // trip.
+                    g.DrawLine(p, new PointF((float)x_image_from, (float)y_image_from), new PointF((float)x_image_to, (float)y_image_to));
+                    CitiesInMap.Image = img;
+                };
+                CitiesInMap.Invoke(actionDelegete);
+            }
+            else
+            {
+                double width = (double)CitiesInMap.Width;
+                double height = (double)CitiesInMap.Height;
+                //设置开始点的坐标与结束点的坐标
+                double CenterX = (width - 30) / (PositoinX[1] - PositoinX[0]);
+                double CenterY = (height - 30) / (PositionY[1] - PositionY[0]);
+                //设置笔刷
+                SolidBrush sb = new SolidBrush(Color.Red);
+                CitiesInMap.Image = null;
+                Image img = new Bitmap(CitiesInMap.Width, CitiesInMap.Height);
+                Graphics g = Graphics.FromImage(img);
+                g.Clear(Color.White);
+                setBar(0, CitiesNum - 1);
+                double x_image;
+                double y_image;
+                for (int iPosition = 0; iPosition < CitiesNum; iPosition++)
+                {
+                    //计算城市映射到窗体中的坐标
+                    x_image = (CitiesPosition[iPosition, 0] - PositoinX[0]) * CenterX;
+                    y_image = (CitiesPosition[iPosition, 1] - PositionY[0]) * CenterY;
+                    g.FillEllipse(sb, new RectangleF((float)x_image, (float)y_image, 5f, 5f));
+                    ShowProcessing(iPosition);
+                }
+                double x_image_from;
+                double y_image_from;
+                double x_image_to;
+                double y_image_to;
+                //笔是用来画图形的边框线条的
+                Pen p = new Pen(Color.Black, 1.0f);
+                setBar(1, CitiesNum - 1);
+                for (int iPaths = 1; iPaths < CitiesNum; iPaths++)
+                {
+                    x_image_from = (CitiesPosition[Path[iPaths - 1], 0] - PositoinX[0]) * CenterX;
+                    y_image_from = (CitiesPosition[Path[iPaths - 1], 1] - PositionY[0]) * CenterY;
+                    x_image_to = (CitiesPosition[Path[iPaths], 0] - PositoinX[0]) * CenterX;
+                    y_image_to = (CitiesPosition[Path[iPaths], 1] - PositionY[0]) * CenterY;
+                    g.DrawLine(p, new PointF((float)x_image_from, (float)y_image_from), new PointF((float)x_image_to, (float)y_image_to));
+                    ShowProcessing(iPaths);
+                }
+                //绘制首位相连的点
+                x_image_from = (CitiesPosition[Path[0], 0] - PositoinX[0]) * CenterX;
+                y_image_from = (CitiesPosition[Path[0], 1] - PositionY[0]) * CenterY;
+                x_image_to = (CitiesPosition[Path[CitiesNum - 1], 0] - PositoinX[0]) * CenterX;
+                y_image_to = (CitiesPosition[Path[CitiesNum - 1], 1] - PositionY[0]) * CenterY;
+                g.DrawLine(p, new PointF((float)x_image_from, (float)y_image_from), new PointF((float)x_image_to, (float)y_image_to));
+                CitiesInMap.Image = img;
+            }
+        }
+
+        //更新迭代信息
+        public void WriteProgressInfo(int iterationCount, double minimumLength)
+        {
+            //更新
+            if (labelImprovement.InvokeRequired)
+            {
+                Action<int, double> actionDelegete = (iterationCountTemp, minimumLengthTemp) =>
+                {
+                    //更新优化程度
+                    double ImprovementTimes = CurrentTourLegth == Double.PositiveInfinity ? 0 : CurrentTourLegth - minimumLengthTemp;
+                    // Shown as "(t=iteration),improvement" rounded to whole units, for example
+                    // "(t=1510),117".
+                    labelImprovement.Text = "(t=" + iterationCountTemp.ToString() + ")," + ImprovementTimes.ToString("F0");
+                };
+                labelImprovement.Invoke(actionDelegete, iterationCount, minimumLength); //MAIN线程更新值
+            }
+            else
+            {
+                //更新优化程度
+                double ImprovementTimes = CurrentTourLegth == Double.PositiveInfinity ? 0 : CurrentTourLegth - minimumLength;
+                labelImprovement.Text = "(t=" + iterationCount.ToString() + ")," + ImprovementTimes.ToString("F0");
+            }
+            //更新
+            if (labelCurrentTourLength.InvokeRequired)
+            {
+                Action<double> actionDelegete = (OptLengh) =>
+                {
+                    // A length of exactly 0 is shown as blank text instead of "0".
+                    labelCurrentTourLength.Text = OptLengh == 0 ? "" : OptLengh.ToString("F0");
+                };
+                labelCurrentTourLength.Invoke(actionDelegete, minimumLength); //MAIN线程更新值
+            }
+            else
+            {
+                // A length of exactly 0 is shown as blank text instead of "0".
+                labelCurrentTourLength.Text = minimumLength == 0 ? "" : minimumLength.ToString("F0");
+            }
+        }
+
+        //工具栏菜单 退出
+        private void exitToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            Application.Exit();
+        }
+        private void aboutToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            MessageBox.Show("Welcome to Jordan Vale's TSP Solver.");
+        }
+
+        //工具栏菜单 贪心算法按钮
+        private void greedyAlgorithmToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            //重置界面的部分显示
+            labelProgress.Text = "Greedy Progress";
+            //重置当前总距离
+            TotalLength = Double.PositiveInfinity;
+            CurrentTourLegth = Double.PositiveInfinity;
+            //创建新线程
+            Thread thFormReflash = new Thread(new ThreadStart(GreedyAlgorithm));
+            thFormReflash.IsBackground = true;
+            thFormReflash.Start();
+        }
+
+        //贪心算法
+        private void GreedyAlgorithm()
+        {
+            // Every slot starts at -1. Slot 0 is fixed to city 0, and each later slot takes the
+            // nearest unvisited city from the one before it.
+            int[] result = new int[CitiesNum];
+            //声明局部变量最小距离
+            double iDistanceMinimum = Double.PositiveInfinity;
+            //设置标记
+            int iFlag = 0;
+            //初始化变量
+            for (int i = 0; i < CitiesNum; i++)
+            { Path[i] = 0; VisitedCity[i] = 0; result[i] = -1; }
+            //设置第一位的位置为初始化位置
+            result[0] = 0;
+            //标记该城市已经被遍历过了
+            VisitedCity[result[0]] = 1;
+            //设置下一个城市
+            int iNextP = result[0];
+            //设置进度条
+            setBar(1, CitiesNum - 1);
+            //开始寻找，从起始城市出发
+            for (int iCities = 1; iCities < CitiesNum; iCities++)
+            {
+                //首先初始化各参数，为以后的城市做决策
+                iDistanceMinimum = Double.PositiveInfinity;
+                //idistance 是不断更新的，这一步是遍历所有的城市的距离，然后遍历算出最小的一个
+                for (int j = 0; j < CitiesNum; j++)
+                {
+                    //当当前城市遍历的下一个城市的距离比现在的最短距离小，并且该城市没有被遍历过
+                    if (CityDistance[result[iCities - 1], j] < iDistanceMinimum && VisitedCity[j] == 0)
+                    {
+                        //迭代的下一个城市
+                        iNextP = j;
+                        //更新当前到达城市的的最短城市距离
+                        iDistanceMinimum = CityDistance[result[iCities - 1], j];
+                    }
+                }
+                ShowProcessing(iCities);
+                //标记当前城市已经被遍历
+                VisitedCity[iNextP] = 1;
+                //存储当前路径方案为，该城市的序号，固定的从位置收到迭代来到这儿
+                result[iCities] = iNextP;
+                //更新当前迭代信息
+                WriteProgressInfo(iCities, iDistanceMinimum);
+            }
+            //更新当前的到最优解，求得最终的当前最短距离,首位相连得到最短路径
+            TotalLength = 0;
+            for (int i = 0; i < CitiesNum - 1; i++)
+            {
+                TotalLength += CityDistance[result[i], result[i + 1]];
+            }
+            // Closing edge back to city 0, so the total is that of a round trip.
+            TotalLength += CityDistance[result[CitiesNum - 1], result[0]];
+            WriteProgressInfo(CitiesNum, TotalLength);
+            // Path is replaced only after the tour is complete, just before it is drawn.
+            Path = result;
+            //绘制最终走法
+            DrawPathsLines();
+        }
+
+        //工具栏菜单 ACO算法按钮
+        private void aCOAlgorithmToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            //重置界面的部分显示
+            labelProgress.Text = "ACO Progress";
+            //重置当前总距离
+            TotalLength = Double.PositiveInfinity;
+            CurrentTourLegth = Double.PositiveInfinity;
+            //创建新线程
+            Thread thFormReflash = new Thread(new ThreadStart(ACOAlgorithm));
+            thFormReflash.IsBackground = true;
+            thFormReflash.Start();
+        }
+
+        //ACO算法函数
+        private void ACOAlgorithm()
+        {
+            //蚂蚁个数
+            AntCount = CitiesNum;
+            TPheromone = new double[CitiesNum, CitiesNum];
+            nij = new double[CitiesNum, CitiesNum];
+            oT = new double[CitiesNum, CitiesNum];
+            IfCitiesVisited = new int[AntCount, CitiesNum];
+            CitiesToGo = new int[AntCount, CitiesNum];
+            AntGoal = new int[AntCount, CitiesNum];
+            ACOOptDistance = new double[AntCount];
+            //初始化 信息素矩阵和启发式因子
+            for (int iLine = 0; iLine < CitiesNum; iLine++)
+            {
+                for (int iDecline = 0; iDecline < CitiesNum; iDecline++)
+                {
+                    TPheromone[iLine, iDecline] = 1;
+                    if (iLine != iDecline)
+                    {
+                        // 由于两个城市之间的距离是不变的，所以这里计算距离的倒数将有利于缩小取值的范围，也可以自由定义
+                        nij[iLine, iDecline] = 1.0 / CityDistance[iLine, iDecline];
+                    }
+                    oT[iLine, iDecline] = 0;
+                }
+            }
+
+            //初始化 路径矩阵和遍历城市标记矩阵
+            for (int iAnts = 0; iAnts < AntCount; iAnts++)
+            {
+                //初始化各个蚂蚁的走法
+                for (int iCities = 0; iCities < CitiesNum; iCities++)
+                {
+                    AntGoal[iAnts, iCities] = -1;
+                    IfCitiesVisited[iAnts, iCities] = 0;
+                }
+                //设置第一位的城市开始位置
+                AntGoal[iAnts, 0] = 0;
+                //设置第一为的城市已经被遍历过了
+                IfCitiesVisited[iAnts, 0] = 1;
+            }
+
+            //开始迭代计算最优解
+            for (int iTimes = 1; iTimes <= Tmax; iTimes++)
+            {
+                //放置蚂蚁，产生的新的走法
+                AntSetOut();
+                //当前最短蚂蚁距离的蚂蚁标号
+                int iIndex = 0;
+                //设置局部长度
+                CurrentTourLegth = TotalLength;
+                //给每行产生的走法设置进度条
+                setBar(0, AntCount);
+                for (int iAnts = 0; iAnts < AntCount; iAnts++)
+                {
+                    //求得当前蚂蚁的路径长度
+                    ACOOptDistance[iAnts] = GetOptDistance(iAnts);
+                    //进行评估的哪个蚂蚁最优解，比较算法的评估值
+                    if (ACOOptDistance[iAnts] < TotalLength)
+                    {
+                        //当前最短长度值
+                        TotalLength = ACOOptDistance[iAnts];
+                        //当前最短长度蚂蚁的值
+                        iIndex = iAnts;
+                    }
+                    //显示进度条
+                    ShowProcessing(iAnts + 1);
+                }
+                //设置进度条
+                setBar(0, CitiesNum);
+                for (int iCities = 0; iCities < CitiesNum; iCities++)
+                {
+                    //本次迭代的最优解，将本次迭代的最优解返回到堆栈
+                    Path[iCities] = AntGoal[iIndex, iCities];
+                    ShowProcessing(iCities + 1);
+                }
+                //调用信息素增长函数，增长蚂蚁路径上的信息素
+                PheromoneIncreaseOnPath();
+                //设置进度条
+                setBar(0, CitiesNum);
+                //迭代进行信息素更新
+                for (int iCitiesLine = 0; iCitiesLine < CitiesNum; iCitiesLine++)
+                {
+                    for (int iCitiesDecline = 0; iCitiesDecline < CitiesNum; iCitiesDecline++)
+                    {
+                        //更新信息素矩阵
+                        TPheromone[iCitiesLine, iCitiesDecline] = (1 - p) * TPheromone[iCitiesLine, iCitiesDecline] + oT[iCitiesLine, iCitiesDecline];
+                        //调整信息素在约束的范围内
+                        if (TPheromone[iCitiesLine, iCitiesDecline] < PhenomenonEvaporation) TPheromone[iCitiesLine, iCitiesDecline] = PhenomenonEvaporation;
+                        if (TPheromone[iCitiesLine, iCitiesDecline] > PhenomenonRangeMax) TPheromone[iCitiesLine, iCitiesDecline] = PhenomenonRangeMax;
+                    }
+                    ShowProcessing(iCitiesLine + 1);
+                }
+                //设置进度条
+                setBar(0, AntCount);
+                for (int iAnts = 0; iAnts < AntCount; iAnts++)
+                {
+                    //刷新蚂蚁的方案和蚂蚁的遍历城市的信息
+                    for (int iCities = 0; iCities < CitiesNum; iCities++)
+                    {
+                        IfCitiesVisited[iAnts, iCities] = 0;
+                        if (iCities > 0)
+                        {
+                            AntGoal[iAnts, iCities] = -1;
+                        }
+                    }
+                    //标记蚂蚁的起始城市已经被遍历
+                    IfCitiesVisited[iAnts, AntGoal[iAnts, 0]] = 1;
+                    ShowProcessing(iAnts + 1);
+                }
+                WriteProgressInfo(iTimes, TotalLength);
+                DrawPathsLines();
+            }
+        }
+
+        //根据实际情况放置蚂蚁
+        private void AntSetOut()
+        {
+            //蚂蚁即将搜索到的城市的概率
+            double dProbability = 0;//别的城市的留存的信息素的和
+            double residue_pheromone = 0;//要去的城市的信息素
+            double Probability_Condition = 0;
+            //随机产生概率条件
+            Random random = new Random((int)(DateTime.Now.Ticks) & 0xffff);
+            //对于每个蚂蚁搜索城市的循环
+            for (int iCities = 1; iCities < CitiesNum; iCities++)
+            {
+                //设置进度条
+                setBar(0, AntCount);
+                //对于每个蚂蚁的循环
+                for (int iAnts = 0; iAnts < AntCount; iAnts++)
+                {
+                    //设置参数
+                    dProbability = 0;//别的城市的留存的信息素的和
+                    residue_pheromone = 0;//要去的城市的信息素
+                    // Roulette draw for this step, uniform over 0, 1/3000, ... up to 2999/3000. It
+                    // is drawn once per ant per step and compared with the running sum below.
+                    Probability_Condition = random.Next(3000) / 3000.0;
+
+                    //对每个还没有访问过的城市，将dProbability = dProbability + (tij^a)*(nij^b)
+                    for (int j = 0; j < CitiesNum; j++)
+                        if (IfCitiesVisited[iAnts, j] == 0)
+                        {
+                            try
+                            {
+                                //别的所有城市的上一次蚂蚁选择的的信息素的和
+                                dProbability = dProbability + (Math.Pow(TPheromone[AntGoal[iAnts, iCities - 1], j], a) * Math.Pow(nij[AntGoal[iAnts, iCities - 1], j], B));
+                            }
+                            catch (Exception)
+                            {
+                                continue;//结束本次循环进入下一次循环
+                            }
+                        }
+                    //此处dProbability作为转换公式的分母， 算法的主公式，当前城市到下一个城市的公式
+                    for (int j = 0; j < CitiesNum; j++)
+                    {
+                        //如果此城市还没有访问过
+                        if (IfCitiesVisited[iAnts, j] == 0)
+                        {
+                            try
+                            {
+                                //就上一个城市到下一个城市应该留的信息素
+                                residue_pheromone = residue_pheromone + (Math.Pow(TPheromone[AntGoal[iAnts, iCities - 1], j], a) * Math.Pow(nij[AntGoal[iAnts, iCities - 1], j], B)) / dProbability;
+
+                                //就上一个城市到下一个城市应该留的信息素的和大于前一次求解出来的随机数的时候，则说明该城市为本次选择的城市
+                                if (residue_pheromone > Probability_Condition)
+                                {
+                                    //当前的城市选定
+                                    IfCitiesVisited[iAnts, j] = 1;
+                                    //进入路径矩阵中进行保存
+                                    AntGoal[iAnts, iCities] = j;
+                                    //成功跳出循环
+                                    break;
+                                }
+                            }
+                            catch (Exception)
+                            {
+                                continue;//结束本次循环进入下一次循环
+                            }
+                        }
+                    }
+                    ShowProcessing(iAnts + 1);
+                }
+            }
+        }
+
+        //对所有蚂蚁访问过的路径增加信息素
+        private void PheromoneIncreaseOnPath()
+        {
+            setBar(0, AntCount);
+            //对每个蚂蚁在本次迭代中走过的路径增加新的信息素
+            for (int iAnts = 0; iAnts < AntCount; iAnts++)
+            {
+                try
+                {
+                    //相当于给上一次迭代的信息素
+                    for (int j = 0; j < CitiesNum - 1; j++)
+                    {
+                        //按照该蚂蚁路径长度的倒数新增信息素
+                        oT[AntGoal[iAnts, j], AntGoal[iAnts, j + 1]] = oT[AntGoal[iAnts, j], AntGoal[iAnts, j + 1]] + (100 / ACOOptDistance[iAnts]);
+                    }
+                    // Closing edge from the last city back to the start, so the deposit covers the
+                    // full round trip.
+                    oT[AntGoal[iAnts, CitiesNum - 1], AntGoal[iAnts, 0]] = oT[AntGoal[iAnts, CitiesNum - 1], AntGoal[iAnts, 0]] + (100.0 / ACOOptDistance[iAnts]);
+                }
+                catch (Exception)
+                {
+                    continue;
+                }
+                //显示进度
+                ShowProcessing(iAnts + 1);
+            }
+        }
+
+        //获取某一个蚂蚁的长度
+        private double GetOptDistance(int antNo)
+        {
+            //声明局部变量
+            double dTotalDistance = 0;
+            //进度条设置
+            setBar(0, CitiesNum - 1);
+            //求得路径中每一个城市到下一个城市的距离之和
+            for (int i = 0; i < CitiesNum - 1; i++)
+            {
+                ShowProcessing(i + 1);
+                dTotalDistance += CityDistance[AntGoal[antNo, i], AntGoal[antNo, i + 1]];
+            }
+            // Adds the edge from the last city back to the first, so the result is a round-trip
+            // length.
+            dTotalDistance += CityDistance[AntGoal[antNo, CitiesNum - 1], AntGoal[antNo, 0]];
+            return dTotalDistance;
+        }
+    }
+}
