@@ -596,8 +596,8 @@ namespace FENRINOR
             {
                 //放置蚂蚁，产生的新的走法
                 AntSetOut();
-                //当前最短蚂蚁距离的蚂蚁标号
-                int iIndex = 0;
+                //刷新了最短长度的蚂蚁标号，没有蚂蚁刷新时为 -1
+                int iIndex = -1;
                 //设置局部长度
                 CurrentTourLegth = TotalLength;
                 //给每行产生的走法设置进度条
@@ -621,8 +621,8 @@ namespace FENRINOR
                 setBar(0, CitiesNum);
                 for (int iCities = 0; iCities < CitiesNum; iCities++)
                 {
-                    //本次迭代的最优解，将本次迭代的最优解返回到堆栈
-                    Path[iCities] = AntGoal[iIndex, iCities];
+                    //有蚂蚁刷新了最短长度时，将它的走法返回到堆栈，使 Path 总是已找到的最优解
+                    if (iIndex >= 0) Path[iCities] = AntGoal[iIndex, iCities];
                     ShowProcessing(iCities + 1);
                 }
                 //调用信息素增长函数，增长蚂蚁路径上的信息素
