@@ -3,7 +3,6 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using FENRINOR;
 using Xunit;
 
 namespace FENRINOR.Tests
