@@ -30,7 +30,7 @@ namespace FENRINOR
         double[,] TPheromone;
         //本次迭代来到城市i和移动到城市j的启发式因子等于城市距离倒数
         double[,] nij;
-        //残余信息素
+        //本次迭代蚂蚁新留下的信息素
         double[,] oT;
         //城市是否已经遍历
         int[,] IfCitiesVisited;
@@ -57,6 +57,8 @@ namespace FENRINOR
         double[,] CityDistance;
         //城市是否被遍历过
         int[] VisitedCity;
+        //正在运行的求解线程
+        volatile Thread thSolver;
 
         //构造函数
         public GUIForm()
@@ -79,12 +81,16 @@ namespace FENRINOR
             openFileDialog.Filter = "(*.tsp;)|*.tsp;";
             openFileDialog.InitialDirectory = Application.StartupPath + "\\TSP Files";
             String strPath;
-            // The minimum starts at Double.MaxValue and the maximum at 0, so every real coordinate
-            // lowers the first, and the recorded maximum is never below 0.
-            PositoinX = new double[2] { Double.MaxValue, 0 };
-            PositionY = new double[2] { Double.MaxValue, 0 };
             if (openFileDialog.ShowDialog() == DialogResult.OK)
             {
+                //先停止正在运行的求解线程，并清除它最后写下的显示
+                StopSolver();
+                labelCurrentTourLength.Text = "";
+                labelImprovement.Text = "";
+                // The minimum starts at Double.MaxValue and the maximum at 0, so every real coordinate
+                // lowers the first, and the recorded maximum is never below 0.
+                PositoinX = new double[2] { Double.MaxValue, 0 };
+                PositionY = new double[2] { Double.MaxValue, 0 };
                 strPath = openFileDialog.FileName;
                 StreamReader sRead = new StreamReader(strPath);
                 string strTxet;
@@ -126,10 +132,9 @@ namespace FENRINOR
                     //对城市坐标进行解析
                     if (strFlag == "yes")
                     {
-                        // Splits on single spaces, taking field 0 as the node number and fields 1
-                        // and 2 as x and y. A run of spaces between fields would shift these
-                        // indexes.
-                        string[] result = strTxet.Split(' ');
+                        // Splits on runs of spaces, so that with leading or repeated spaces field 0
+                        // is still the node number and fields 1 and 2 are x and y.
+                        string[] result = strTxet.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
                         //X 坐标
                         CitiesPosition[iPostion, 0] = Double.Parse(result[1]);
                         //Y 坐标
@@ -257,6 +262,7 @@ namespace FENRINOR
                     double CenterY = (height - 30) / (PositionY[1] - PositionY[0]);
                     //设置笔刷
                     SolidBrush sb = new SolidBrush(Color.Red);
+                    if (CitiesInMap.Image != null) CitiesInMap.Image.Dispose();
                     CitiesInMap.Image = null;
                     Image img = new Bitmap(CitiesInMap.Width, CitiesInMap.Height);
                     Graphics g = Graphics.FromImage(img);
@@ -272,6 +278,7 @@ namespace FENRINOR
                         ShowProcessing(iPosition + 1);
                     }
                     CitiesInMap.Image = img;
+                    g.Dispose(); sb.Dispose();
                 };
                 CitiesInMap.Invoke(actionDelegete);
             }
@@ -284,6 +291,7 @@ namespace FENRINOR
                 double CenterY = (height - 30) / (PositionY[1] - PositionY[0]);
                 //设置笔刷
                 SolidBrush sb = new SolidBrush(Color.Red);
+                if (CitiesInMap.Image != null) CitiesInMap.Image.Dispose();
                 CitiesInMap.Image = null;
                 Image img = new Bitmap(CitiesInMap.Width, CitiesInMap.Height);
                 Graphics g = Graphics.FromImage(img);
@@ -299,6 +307,7 @@ namespace FENRINOR
                     ShowProcessing(iPosition + 1);
                 }
                 CitiesInMap.Image = img;
+                g.Dispose(); sb.Dispose();
             }
         }
 
@@ -316,6 +325,7 @@ namespace FENRINOR
                     double CenterY = (height - 30) / (PositionY[1] - PositionY[0]);
                     //设置笔刷
                     SolidBrush sb = new SolidBrush(Color.Red);
+                    if (CitiesInMap.Image != null) CitiesInMap.Image.Dispose();
                     CitiesInMap.Image = null;
                     Image img = new Bitmap(CitiesInMap.Width, CitiesInMap.Height);
                     Graphics g = Graphics.FromImage(img);
@@ -358,6 +368,7 @@ namespace FENRINOR
                     // trip.
                     g.DrawLine(p, new PointF((float)x_image_from, (float)y_image_from), new PointF((float)x_image_to, (float)y_image_to));
                     CitiesInMap.Image = img;
+                    g.Dispose(); sb.Dispose(); p.Dispose();
                 };
                 CitiesInMap.Invoke(actionDelegete);
             }
@@ -370,6 +381,7 @@ namespace FENRINOR
                 double CenterY = (height - 30) / (PositionY[1] - PositionY[0]);
                 //设置笔刷
                 SolidBrush sb = new SolidBrush(Color.Red);
+                if (CitiesInMap.Image != null) CitiesInMap.Image.Dispose();
                 CitiesInMap.Image = null;
                 Image img = new Bitmap(CitiesInMap.Width, CitiesInMap.Height);
                 Graphics g = Graphics.FromImage(img);
@@ -408,6 +420,7 @@ namespace FENRINOR
                 y_image_to = (CitiesPosition[Path[CitiesNum - 1], 1] - PositionY[0]) * CenterY;
                 g.DrawLine(p, new PointF((float)x_image_from, (float)y_image_from), new PointF((float)x_image_to, (float)y_image_to));
                 CitiesInMap.Image = img;
+                g.Dispose(); sb.Dispose(); p.Dispose();
             }
         }
 
@@ -450,6 +463,24 @@ namespace FENRINOR
             }
         }
 
+        //关闭窗口前先停止正在运行的求解线程
+        protected override void OnFormClosing(FormClosingEventArgs e)
+        {
+            StopSolver();
+            base.OnFormClosing(e);
+        }
+
+        //停止正在运行的求解线程：ACO 在本次迭代结束时退出；等待时继续处理它对界面的调用
+        private void StopSolver()
+        {
+            Thread thRunning = thSolver;
+            thSolver = null;
+            while (thRunning != null && thRunning.IsAlive)
+            {
+                Application.DoEvents();
+            }
+        }
+
         //工具栏菜单 退出
         private void exitToolStripMenuItem_Click(object sender, EventArgs e)
         {
@@ -463,6 +494,10 @@ namespace FENRINOR
         //工具栏菜单 贪心算法按钮
         private void greedyAlgorithmToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            //还没有打开文件时没有可求解的城市
+            if (CitiesNum == 0) return;
+            //先停止正在运行的求解线程
+            StopSolver();
             //重置界面的部分显示
             labelProgress.Text = "Greedy Progress";
             //重置当前总距离
@@ -471,6 +506,7 @@ namespace FENRINOR
             //创建新线程
             Thread thFormReflash = new Thread(new ThreadStart(GreedyAlgorithm));
             thFormReflash.IsBackground = true;
+            thSolver = thFormReflash;
             thFormReflash.Start();
         }
 
@@ -538,6 +574,10 @@ namespace FENRINOR
         //工具栏菜单 ACO算法按钮
         private void aCOAlgorithmToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            //还没有打开文件时没有可求解的城市
+            if (CitiesNum == 0) return;
+            //先停止正在运行的求解线程
+            StopSolver();
             //重置界面的部分显示
             labelProgress.Text = "ACO Progress";
             //重置当前总距离
@@ -546,6 +586,7 @@ namespace FENRINOR
             //创建新线程
             Thread thFormReflash = new Thread(new ThreadStart(ACOAlgorithm));
             thFormReflash.IsBackground = true;
+            thSolver = thFormReflash;
             thFormReflash.Start();
         }
 
@@ -592,7 +633,7 @@ namespace FENRINOR
             }
 
             //开始迭代计算最优解
-            for (int iTimes = 1; iTimes <= Tmax; iTimes++)
+            for (int iTimes = 1; iTimes <= Tmax && thSolver == Thread.CurrentThread; iTimes++)
             {
                 //放置蚂蚁，产生的新的走法
                 AntSetOut();
@@ -636,6 +677,8 @@ namespace FENRINOR
                     {
                         //更新信息素矩阵
                         TPheromone[iCitiesLine, iCitiesDecline] = (1 - p) * TPheromone[iCitiesLine, iCitiesDecline] + oT[iCitiesLine, iCitiesDecline];
+                        //本次的新信息素已经加入，清零后留给下一次迭代
+                        oT[iCitiesLine, iCitiesDecline] = 0;
                         //调整信息素在约束的范围内
                         if (TPheromone[iCitiesLine, iCitiesDecline] < PhenomenonEvaporation) TPheromone[iCitiesLine, iCitiesDecline] = PhenomenonEvaporation;
                         if (TPheromone[iCitiesLine, iCitiesDecline] > PhenomenonRangeMax) TPheromone[iCitiesLine, iCitiesDecline] = PhenomenonRangeMax;
@@ -728,6 +771,15 @@ namespace FENRINOR
                             {
                                 continue;//结束本次循环进入下一次循环
                             }
+                        }
+                    }
+                    //轮盘没有选中城市时（例如两个城市坐标相同，权重为 NaN），选最后一个还没有访问过的城市
+                    for (int j = CitiesNum - 1; j >= 0 && AntGoal[iAnts, iCities] == -1; j--)
+                    {
+                        if (IfCitiesVisited[iAnts, j] == 0)
+                        {
+                            IfCitiesVisited[iAnts, j] = 1;
+                            AntGoal[iAnts, iCities] = j;
                         }
                     }
                     ShowProcessing(iAnts + 1);

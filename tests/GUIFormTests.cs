@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Drawing.Imaging;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -66,6 +67,21 @@ namespace FENRINOR.Tests
             Assert.True(done(), "timed out");
         }
 
+        static void Pump(double seconds)
+        {
+            DateTime end = DateTime.Now.AddSeconds(seconds);
+            while (DateTime.Now < end) Application.DoEvents();
+        }
+
+        static byte[] Drawn(Form form)
+        {
+            using (MemoryStream png = new MemoryStream())
+            {
+                ((PictureBox)form.Controls["CitiesInMap"]).Image.Save(png, ImageFormat.Png);
+                return png.ToArray();
+            }
+        }
+
         static void AssertBarFull(Form form)
         {
             ProgressBar bar = (ProgressBar)form.Controls["progressBarTSP"];
@@ -80,12 +96,16 @@ namespace FENRINOR.Tests
         }
 
         [Fact]
-        public void StartClearsDesignTimeTexts()
+        public void StartClearsDesignTimeTextsAndSolversWaitForAFile()
         {
             using (GUIForm form = ShowForm())
             {
                 foreach (string label in new[] { "labelName", "labelDimension", "labelOPTLength", "labelCurrentTourLength", "labelImprovement", "labelProgress" })
                     Assert.Equal("", Text(form, label));
+                ClickMenu(form, "Solvers", "Greedy Algorithm");
+                ClickMenu(form, "Solvers", "ACO Algorithm");
+                Pump(1);
+                Assert.Equal("", Text(form, "labelProgress"));
             }
         }
 
@@ -98,19 +118,36 @@ namespace FENRINOR.Tests
                 Assert.Equal(" 9 cities", Text(form, "labelDimension"));
                 Assert.Equal(" 1160", Text(form, "labelOPTLength"));
                 AssertBarFull(form);
-                Assert.NotNull(((PictureBox)form.Controls["CitiesInMap"]).Image);
+                byte[] drawn = Drawn(form);
+                // The same instance with a leading space and doubled spaces in each node line,
+                // opened while a colony runs: the colony stops and leaves nothing behind.
+                string padded = Path.Combine(Path.GetTempPath(), "padded.tsp");
+                File.WriteAllLines(padded, File.ReadLines(Sample).Select(l => char.IsDigit(l[0]) ? " " + l.Replace(" ", "  ") : l));
+                ClickMenu(form, "Solvers", "ACO Algorithm");
+                WaitUntil(() => Text(form, "labelImprovement") != "", 30);
+                using (Answer("Open", padded)) ClickMenu(form, "File", "Open");
+                Pump(1);
+                Assert.Equal(" 9 cities", Text(form, "labelDimension"));
+                Assert.Equal("", Text(form, "labelImprovement"));
+                Assert.Equal(drawn, Drawn(form));
             }
         }
 
         [Fact]
-        public void CancelledOpenLeavesTheLabelsBlank()
+        public void CancelledOpenBlanksTheLabelsAndKeepsTheInstance()
         {
-            using (GUIForm form = ShowForm())
+            using (GUIForm form = OpenSample())
             {
+                ClickMenu(form, "Solvers", "Greedy Algorithm");
+                WaitUntil(() => Text(form, "labelImprovement") == "(t=9),0", 30);
+                byte[] drawn = Drawn(form);
                 using (Answer("Cancel")) ClickMenu(form, "File", "Open");
                 Assert.False(form.IsDisposed);
                 Assert.Equal("", Text(form, "labelName"));
                 Assert.Equal("", Text(form, "labelOPTLength"));
+                ClickMenu(form, "Solvers", "Greedy Algorithm");
+                WaitUntil(() => Text(form, "labelImprovement") == "(t=9),0", 30);
+                Assert.Equal(drawn, Drawn(form));
             }
         }
 
@@ -119,9 +156,14 @@ namespace FENRINOR.Tests
         {
             using (GUIForm form = OpenSample())
             {
+                // A colony still running stops when the greedy solver starts.
+                ClickMenu(form, "Solvers", "ACO Algorithm");
+                WaitUntil(() => Text(form, "labelImprovement") != "", 30);
                 ClickMenu(form, "Solvers", "Greedy Algorithm");
                 // From city 1: 9, 6, 4, 5, 2, 8, 3, 7 and back, 1200.43 in all.
                 WaitUntil(() => Text(form, "labelImprovement") == "(t=9),0", 30);
+                Pump(1);
+                Assert.Equal("(t=9),0", Text(form, "labelImprovement"));
                 Assert.Equal("1200", Text(form, "labelCurrentTourLength"));
                 Assert.Equal("Greedy Progress", Text(form, "labelProgress"));
                 AssertBarFull(form);
@@ -150,7 +192,23 @@ namespace FENRINOR.Tests
                 Assert.Equal("1160", Text(form, "labelCurrentTourLength"));
                 Assert.Equal(1160, drawn(), 6);
                 Assert.Equal(0, drawnOther);
+                // Each iteration adds only its own deposits, so no trail is driven up to the cap.
+                Assert.True(((double[,])field("TPheromone")).Cast<double>().Max() < (double)field("PhenomenonRangeMax"));
                 AssertBarFull(form);
+            }
+        }
+
+        [Fact]
+        public void AcoGetsRoundTwoCitiesAtOnePlace()
+        {
+            string twins = Path.Combine(Path.GetTempPath(), "twins.tsp");
+            File.WriteAllLines(twins, new[] { "NAME : twins", "DIMENSION : 3", "NODE_COORD_SECTION", "1 0 0", "2 30 40", "3 0 0", "EOF" });
+            using (GUIForm form = ShowForm())
+            {
+                using (Answer("Open", twins)) ClickMenu(form, "File", "Open");
+                ClickMenu(form, "Solvers", "ACO Algorithm");
+                WaitUntil(() => Text(form, "labelImprovement").StartsWith("(t=3000)"), 120);
+                Assert.Equal("100", Text(form, "labelCurrentTourLength"));
             }
         }
 
