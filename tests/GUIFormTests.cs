@@ -207,8 +207,9 @@ namespace FENRINOR.Tests
             {
                 using (Answer("Open", twins)) ClickMenu(form, "File", "Open");
                 ClickMenu(form, "Solvers", "ACO Algorithm");
-                WaitUntil(() => Text(form, "labelImprovement").StartsWith("(t=3000)"), 120);
+                WaitUntil(() => Text(form, "labelImprovement").StartsWith("(t=20)"), 60);
                 Assert.Equal("100", Text(form, "labelCurrentTourLength"));
+                form.Close();
             }
         }
 
