@@ -39,7 +39,7 @@ namespace FENRINOR
         //当前迭代每只蚂蚁路径的长度
         double[] ACOOptDistance;
         //上一次迭代的最短距离
-        double CurrentTourLegth = Double.PositiveInfinity;
+        double CurrentTourLength = Double.PositiveInfinity;
 
         //蚂蚁个数
         int AntCount;
@@ -48,7 +48,7 @@ namespace FENRINOR
         //城市矩阵
         double[,] CitiesPosition;
         //城市坐标X的范围值
-        double[] PositoinX;
+        double[] PositionX;
         //城市坐标Y的范围值
         double[] PositionY;
         //存储当前最短路径
@@ -89,35 +89,35 @@ namespace FENRINOR
                 labelImprovement.Text = "";
                 // The minimum starts at Double.MaxValue and the maximum at 0, so every real coordinate
                 // lowers the first, and the recorded maximum is never below 0.
-                PositoinX = new double[2] { Double.MaxValue, 0 };
+                PositionX = new double[2] { Double.MaxValue, 0 };
                 PositionY = new double[2] { Double.MaxValue, 0 };
                 strPath = openFileDialog.FileName;
                 StreamReader sRead = new StreamReader(strPath);
-                string strTxet;
+                string strText;
                 //标记是否已经到了城市坐标位置
                 String strFlag = "no";
-                int iPostion = 0;
+                int iPosition = 0;
                 // Reading stops at a line that is exactly "EOF" or at the end of the stream,
                 // whichever comes first.
-                while ((strTxet = sRead.ReadLine()) != null && strTxet != "EOF")
+                while ((strText = sRead.ReadLine()) != null && strText != "EOF")
                 {
                     //对城市名字赋值
-                    if (strTxet.Contains("NAME"))
+                    if (strText.Contains("NAME"))
                     {
-                        string[] result = strTxet.Split(':');
+                        string[] result = strText.Split(':');
                         labelName.Text = result[1];
                     }
                     //对最优路径赋值
-                    if (strTxet.Contains("Optimum"))
+                    if (strText.Contains("Optimum"))
                     {
                         //注意中英文字符的宽度
-                        int index = strTxet.IndexOf("is") + 2;
-                        labelOPTLength.Text = strTxet.Substring(index);
+                        int index = strText.IndexOf("is") + 2;
+                        labelOPTLength.Text = strText.Substring(index);
                     }
                     //对城市数量进行赋值
-                    if (strTxet.Contains("DIMENSION"))
+                    if (strText.Contains("DIMENSION"))
                     {
-                        string[] result = strTxet.Split(':');
+                        string[] result = strText.Split(':');
                         labelDimension.Text = result[1] + " cities";
                         // Trim removes the spaces around the number after the colon before it is
                         // parsed.
@@ -134,34 +134,34 @@ namespace FENRINOR
                     {
                         // Splits on runs of spaces, so that with leading or repeated spaces field 0
                         // is still the node number and fields 1 and 2 are x and y.
-                        string[] result = strTxet.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+                        string[] result = strText.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
                         //X 坐标
-                        CitiesPosition[iPostion, 0] = Double.Parse(result[1]);
+                        CitiesPosition[iPosition, 0] = Double.Parse(result[1]);
                         //Y 坐标
-                        CitiesPosition[iPostion, 1] = Double.Parse(result[2]);
+                        CitiesPosition[iPosition, 1] = Double.Parse(result[2]);
                         //解析整个x轴范围
-                        if (PositoinX[0] > CitiesPosition[iPostion, 0])
+                        if (PositionX[0] > CitiesPosition[iPosition, 0])
                         {
-                            PositoinX[0] = CitiesPosition[iPostion, 0];
+                            PositionX[0] = CitiesPosition[iPosition, 0];
                         }
-                        if (PositoinX[1] < CitiesPosition[iPostion, 0])
+                        if (PositionX[1] < CitiesPosition[iPosition, 0])
                         {
-                            PositoinX[1] = CitiesPosition[iPostion, 0];
+                            PositionX[1] = CitiesPosition[iPosition, 0];
                         }
                         //解析整个y轴范围
-                        if (PositionY[0] > CitiesPosition[iPostion, 1])
+                        if (PositionY[0] > CitiesPosition[iPosition, 1])
                         {
-                            PositionY[0] = CitiesPosition[iPostion, 1];
+                            PositionY[0] = CitiesPosition[iPosition, 1];
                         }
-                        if (PositionY[1] < CitiesPosition[iPostion, 1])
+                        if (PositionY[1] < CitiesPosition[iPosition, 1])
                         {
-                            PositionY[1] = CitiesPosition[iPostion, 1];
+                            PositionY[1] = CitiesPosition[iPosition, 1];
                         }
-                        iPostion++;
-                        ShowProcessing(iPostion);
+                        iPosition++;
+                        ShowProcessing(iPosition);
                     }
                     //判断文件是否解析到城市坐标
-                    if (strTxet.Contains("NODE_COORD_SECTION"))
+                    if (strText.Contains("NODE_COORD_SECTION"))
                     {
                         strFlag = "yes";
                     }
@@ -200,13 +200,13 @@ namespace FENRINOR
             // through Invoke.
             if (progressBarTSP.InvokeRequired)
             {
-                Action<int> actionDelegete = (iTemp) =>
+                Action<int> actionDelegate = (iTemp) =>
                 {
                     progressBarTSP.Value = iTemp;//进度条增加
                 };
                 // Only the cross-thread path clamps the value to Maximum. The direct assignment
                 // below passes the value through unchanged.
-                progressBarTSP.Invoke(actionDelegete, iBarValue > progressBarTSP.Maximum ? progressBarTSP.Maximum : iBarValue);//MAIN线程进度条增加
+                progressBarTSP.Invoke(actionDelegate, iBarValue > progressBarTSP.Maximum ? progressBarTSP.Maximum : iBarValue);//MAIN线程进度条增加
             }
             else
             {
@@ -220,12 +220,12 @@ namespace FENRINOR
             // Called from solver threads, so the new range is set on the UI thread through Invoke.
             if (progressBarTSP.InvokeRequired)
             {
-                Action<int, int> actionDelegete = (BarMin, BarMax) =>
+                Action<int, int> actionDelegate = (BarMin, BarMax) =>
                 {
                     progressBarTSP.Minimum = BarMin;
                     progressBarTSP.Maximum = BarMax;
                 };
-                progressBarTSP.Invoke(actionDelegete, ValueMin, ValueMax); //MAIN线程进度条增加
+                progressBarTSP.Invoke(actionDelegate, ValueMin, ValueMax); //MAIN线程进度条增加
             }
             else
             {
@@ -253,12 +253,12 @@ namespace FENRINOR
             setBar(0, CitiesNum);
             if (CitiesInMap.InvokeRequired)
             {
-                Action actionDelegete = () =>
+                Action actionDelegate = () =>
                 {
                     double width = (double)CitiesInMap.Width;
                     double height = (double)CitiesInMap.Height;
                     //设置开始点的坐标与结束点的坐标
-                    double CenterX = (width - 30) / (PositoinX[1] - PositoinX[0]);
+                    double CenterX = (width - 30) / (PositionX[1] - PositionX[0]);
                     double CenterY = (height - 30) / (PositionY[1] - PositionY[0]);
                     //设置笔刷
                     SolidBrush sb = new SolidBrush(Color.Red);
@@ -272,7 +272,7 @@ namespace FENRINOR
                     for (int iPosition = 0; iPosition < CitiesNum; iPosition++)
                     {
                         //计算城市映射到窗体中的坐标
-                        x_image = (CitiesPosition[iPosition, 0] - PositoinX[0]) * CenterX;
+                        x_image = (CitiesPosition[iPosition, 0] - PositionX[0]) * CenterX;
                         y_image = (CitiesPosition[iPosition, 1] - PositionY[0]) * CenterY;
                         g.FillEllipse(sb, new RectangleF((float)x_image, (float)y_image, 5f, 5f));
                         ShowProcessing(iPosition + 1);
@@ -280,14 +280,14 @@ namespace FENRINOR
                     CitiesInMap.Image = img;
                     g.Dispose(); sb.Dispose();
                 };
-                CitiesInMap.Invoke(actionDelegete);
+                CitiesInMap.Invoke(actionDelegate);
             }
             else
             {
                 double width = (double)CitiesInMap.Width;
                 double height = (double)CitiesInMap.Height;
                 //设置开始点的坐标与结束点的坐标
-                double CenterX = (width - 30) / (PositoinX[1] - PositoinX[0]);
+                double CenterX = (width - 30) / (PositionX[1] - PositionX[0]);
                 double CenterY = (height - 30) / (PositionY[1] - PositionY[0]);
                 //设置笔刷
                 SolidBrush sb = new SolidBrush(Color.Red);
@@ -301,7 +301,7 @@ namespace FENRINOR
                 for (int iPosition = 0; iPosition < CitiesNum; iPosition++)
                 {
                     //计算城市映射到窗体中的坐标
-                    x_image = (CitiesPosition[iPosition, 0] - PositoinX[0]) * CenterX;
+                    x_image = (CitiesPosition[iPosition, 0] - PositionX[0]) * CenterX;
                     y_image = (CitiesPosition[iPosition, 1] - PositionY[0]) * CenterY;
                     g.FillEllipse(sb, new RectangleF((float)x_image, (float)y_image, 5f, 5f));
                     ShowProcessing(iPosition + 1);
@@ -316,12 +316,12 @@ namespace FENRINOR
         {
             if (CitiesInMap.InvokeRequired)
             {
-                Action actionDelegete = () =>
+                Action actionDelegate = () =>
                 {
                     double width = (double)CitiesInMap.Width;
                     double height = (double)CitiesInMap.Height;
                     //设置开始点的坐标与结束点的坐标
-                    double CenterX = (width - 30) / (PositoinX[1] - PositoinX[0]);
+                    double CenterX = (width - 30) / (PositionX[1] - PositionX[0]);
                     double CenterY = (height - 30) / (PositionY[1] - PositionY[0]);
                     //设置笔刷
                     SolidBrush sb = new SolidBrush(Color.Red);
@@ -336,7 +336,7 @@ namespace FENRINOR
                     for (int iPosition = 0; iPosition < CitiesNum; iPosition++)
                     {
                         //计算城市映射到窗体中的坐标
-                        x_image_L = (CitiesPosition[iPosition, 0] - PositoinX[0]) * CenterX;
+                        x_image_L = (CitiesPosition[iPosition, 0] - PositionX[0]) * CenterX;
                         y_image_L = (CitiesPosition[iPosition, 1] - PositionY[0]) * CenterY;
                         g.FillEllipse(sb, new RectangleF((float)x_image_L, (float)y_image_L, 5f, 5f));
                         ShowProcessing(iPosition);
@@ -352,17 +352,17 @@ namespace FENRINOR
                     // back to the start is added after the loop.
                     for (int iPaths = 1; iPaths < CitiesNum; iPaths++)
                     {
-                        x_image_from = (CitiesPosition[Path[iPaths - 1], 0] - PositoinX[0]) * CenterX;
+                        x_image_from = (CitiesPosition[Path[iPaths - 1], 0] - PositionX[0]) * CenterX;
                         y_image_from = (CitiesPosition[Path[iPaths - 1], 1] - PositionY[0]) * CenterY;
-                        x_image_to = (CitiesPosition[Path[iPaths], 0] - PositoinX[0]) * CenterX;
+                        x_image_to = (CitiesPosition[Path[iPaths], 0] - PositionX[0]) * CenterX;
                         y_image_to = (CitiesPosition[Path[iPaths], 1] - PositionY[0]) * CenterY;
                         g.DrawLine(p, new PointF((float)x_image_from, (float)y_image_from), new PointF((float)x_image_to, (float)y_image_to));
                         ShowProcessing(iPaths);
                     }
                     //绘制首位相连的点
-                    x_image_from = (CitiesPosition[Path[0], 0] - PositoinX[0]) * CenterX;
+                    x_image_from = (CitiesPosition[Path[0], 0] - PositionX[0]) * CenterX;
                     y_image_from = (CitiesPosition[Path[0], 1] - PositionY[0]) * CenterY;
-                    x_image_to = (CitiesPosition[Path[CitiesNum - 1], 0] - PositoinX[0]) * CenterX;
+                    x_image_to = (CitiesPosition[Path[CitiesNum - 1], 0] - PositionX[0]) * CenterX;
                     y_image_to = (CitiesPosition[Path[CitiesNum - 1], 1] - PositionY[0]) * CenterY;
                     // Closing edge from the last city back to Path[0], which completes the round
                     // trip.
@@ -370,14 +370,14 @@ namespace FENRINOR
                     CitiesInMap.Image = img;
                     g.Dispose(); sb.Dispose(); p.Dispose();
                 };
-                CitiesInMap.Invoke(actionDelegete);
+                CitiesInMap.Invoke(actionDelegate);
             }
             else
             {
                 double width = (double)CitiesInMap.Width;
                 double height = (double)CitiesInMap.Height;
                 //设置开始点的坐标与结束点的坐标
-                double CenterX = (width - 30) / (PositoinX[1] - PositoinX[0]);
+                double CenterX = (width - 30) / (PositionX[1] - PositionX[0]);
                 double CenterY = (height - 30) / (PositionY[1] - PositionY[0]);
                 //设置笔刷
                 SolidBrush sb = new SolidBrush(Color.Red);
@@ -392,7 +392,7 @@ namespace FENRINOR
                 for (int iPosition = 0; iPosition < CitiesNum; iPosition++)
                 {
                     //计算城市映射到窗体中的坐标
-                    x_image = (CitiesPosition[iPosition, 0] - PositoinX[0]) * CenterX;
+                    x_image = (CitiesPosition[iPosition, 0] - PositionX[0]) * CenterX;
                     y_image = (CitiesPosition[iPosition, 1] - PositionY[0]) * CenterY;
                     g.FillEllipse(sb, new RectangleF((float)x_image, (float)y_image, 5f, 5f));
                     ShowProcessing(iPosition);
@@ -406,17 +406,17 @@ namespace FENRINOR
                 setBar(1, CitiesNum - 1);
                 for (int iPaths = 1; iPaths < CitiesNum; iPaths++)
                 {
-                    x_image_from = (CitiesPosition[Path[iPaths - 1], 0] - PositoinX[0]) * CenterX;
+                    x_image_from = (CitiesPosition[Path[iPaths - 1], 0] - PositionX[0]) * CenterX;
                     y_image_from = (CitiesPosition[Path[iPaths - 1], 1] - PositionY[0]) * CenterY;
-                    x_image_to = (CitiesPosition[Path[iPaths], 0] - PositoinX[0]) * CenterX;
+                    x_image_to = (CitiesPosition[Path[iPaths], 0] - PositionX[0]) * CenterX;
                     y_image_to = (CitiesPosition[Path[iPaths], 1] - PositionY[0]) * CenterY;
                     g.DrawLine(p, new PointF((float)x_image_from, (float)y_image_from), new PointF((float)x_image_to, (float)y_image_to));
                     ShowProcessing(iPaths);
                 }
                 //绘制首位相连的点
-                x_image_from = (CitiesPosition[Path[0], 0] - PositoinX[0]) * CenterX;
+                x_image_from = (CitiesPosition[Path[0], 0] - PositionX[0]) * CenterX;
                 y_image_from = (CitiesPosition[Path[0], 1] - PositionY[0]) * CenterY;
-                x_image_to = (CitiesPosition[Path[CitiesNum - 1], 0] - PositoinX[0]) * CenterX;
+                x_image_to = (CitiesPosition[Path[CitiesNum - 1], 0] - PositionX[0]) * CenterX;
                 y_image_to = (CitiesPosition[Path[CitiesNum - 1], 1] - PositionY[0]) * CenterY;
                 g.DrawLine(p, new PointF((float)x_image_from, (float)y_image_from), new PointF((float)x_image_to, (float)y_image_to));
                 CitiesInMap.Image = img;
@@ -430,31 +430,31 @@ namespace FENRINOR
             //更新
             if (labelImprovement.InvokeRequired)
             {
-                Action<int, double> actionDelegete = (iterationCountTemp, minimumLengthTemp) =>
+                Action<int, double> actionDelegate = (iterationCountTemp, minimumLengthTemp) =>
                 {
                     //更新优化程度
-                    double ImprovementTimes = CurrentTourLegth == Double.PositiveInfinity ? 0 : CurrentTourLegth - minimumLengthTemp;
+                    double ImprovementTimes = CurrentTourLength == Double.PositiveInfinity ? 0 : CurrentTourLength - minimumLengthTemp;
                     // Shown as "(t=iteration),improvement" rounded to whole units, for example
                     // "(t=1510),117".
                     labelImprovement.Text = "(t=" + iterationCountTemp.ToString() + ")," + ImprovementTimes.ToString("F0");
                 };
-                labelImprovement.Invoke(actionDelegete, iterationCount, minimumLength); //MAIN线程更新值
+                labelImprovement.Invoke(actionDelegate, iterationCount, minimumLength); //MAIN线程更新值
             }
             else
             {
                 //更新优化程度
-                double ImprovementTimes = CurrentTourLegth == Double.PositiveInfinity ? 0 : CurrentTourLegth - minimumLength;
+                double ImprovementTimes = CurrentTourLength == Double.PositiveInfinity ? 0 : CurrentTourLength - minimumLength;
                 labelImprovement.Text = "(t=" + iterationCount.ToString() + ")," + ImprovementTimes.ToString("F0");
             }
             //更新
             if (labelCurrentTourLength.InvokeRequired)
             {
-                Action<double> actionDelegete = (OptLengh) =>
+                Action<double> actionDelegate = (OptLength) =>
                 {
                     // A length of exactly 0 is shown as blank text instead of "0".
-                    labelCurrentTourLength.Text = OptLengh == 0 ? "" : OptLengh.ToString("F0");
+                    labelCurrentTourLength.Text = OptLength == 0 ? "" : OptLength.ToString("F0");
                 };
-                labelCurrentTourLength.Invoke(actionDelegete, minimumLength); //MAIN线程更新值
+                labelCurrentTourLength.Invoke(actionDelegate, minimumLength); //MAIN线程更新值
             }
             else
             {
@@ -502,7 +502,7 @@ namespace FENRINOR
             labelProgress.Text = "Greedy Progress";
             //重置当前总距离
             TotalLength = Double.PositiveInfinity;
-            CurrentTourLegth = Double.PositiveInfinity;
+            CurrentTourLength = Double.PositiveInfinity;
             //创建新线程
             Thread thFormReflash = new Thread(new ThreadStart(GreedyAlgorithm));
             thFormReflash.IsBackground = true;
@@ -582,7 +582,7 @@ namespace FENRINOR
             labelProgress.Text = "ACO Progress";
             //重置当前总距离
             TotalLength = Double.PositiveInfinity;
-            CurrentTourLegth = Double.PositiveInfinity;
+            CurrentTourLength = Double.PositiveInfinity;
             //创建新线程
             Thread thFormReflash = new Thread(new ThreadStart(ACOAlgorithm));
             thFormReflash.IsBackground = true;
@@ -640,7 +640,7 @@ namespace FENRINOR
                 //刷新了最短长度的蚂蚁标号，没有蚂蚁刷新时为 -1
                 int iIndex = -1;
                 //设置局部长度
-                CurrentTourLegth = TotalLength;
+                CurrentTourLength = TotalLength;
                 //给每行产生的走法设置进度条
                 setBar(0, AntCount);
                 for (int iAnts = 0; iAnts < AntCount; iAnts++)
