@@ -18,9 +18,9 @@ namespace FENRINOR
         //最大运行次数
         int Tmax = 3000;
         //信息素衰减最小值
-        double PhenomenonEvaporation = 0.00001;
+        double PheromoneMin = 0.00001;
         //信息素积累最大值
-        double PhenomenonRangeMax = 30;
+        double PheromoneMax = 30;
 
         //当前TSP最短长度
         double TotalLength = Double.PositiveInfinity;
@@ -31,7 +31,7 @@ namespace FENRINOR
         //本次迭代来到城市i和移动到城市j的启发式因子等于城市距离倒数
         double[,] nij;
         //本次迭代蚂蚁新留下的信息素
-        double[,] oT;
+        double[,] DeltaPheromone;
         //城市是否已经遍历
         int[,] IfCitiesVisited;
         //还没有遍历的城市
@@ -258,8 +258,8 @@ namespace FENRINOR
                     double width = (double)CitiesInMap.Width;
                     double height = (double)CitiesInMap.Height;
                     //设置开始点的坐标与结束点的坐标
-                    double CenterX = (width - 30) / (PositionX[1] - PositionX[0]);
-                    double CenterY = (height - 30) / (PositionY[1] - PositionY[0]);
+                    double ScaleX = (width - 30) / (PositionX[1] - PositionX[0]);
+                    double ScaleY = (height - 30) / (PositionY[1] - PositionY[0]);
                     //设置笔刷
                     SolidBrush sb = new SolidBrush(Color.Red);
                     if (CitiesInMap.Image != null) CitiesInMap.Image.Dispose();
@@ -272,8 +272,8 @@ namespace FENRINOR
                     for (int iPosition = 0; iPosition < CitiesNum; iPosition++)
                     {
                         //计算城市映射到窗体中的坐标
-                        x_image = (CitiesPosition[iPosition, 0] - PositionX[0]) * CenterX;
-                        y_image = (CitiesPosition[iPosition, 1] - PositionY[0]) * CenterY;
+                        x_image = (CitiesPosition[iPosition, 0] - PositionX[0]) * ScaleX;
+                        y_image = (CitiesPosition[iPosition, 1] - PositionY[0]) * ScaleY;
                         g.FillEllipse(sb, new RectangleF((float)x_image, (float)y_image, 5f, 5f));
                         ShowProcessing(iPosition + 1);
                     }
@@ -287,8 +287,8 @@ namespace FENRINOR
                 double width = (double)CitiesInMap.Width;
                 double height = (double)CitiesInMap.Height;
                 //设置开始点的坐标与结束点的坐标
-                double CenterX = (width - 30) / (PositionX[1] - PositionX[0]);
-                double CenterY = (height - 30) / (PositionY[1] - PositionY[0]);
+                double ScaleX = (width - 30) / (PositionX[1] - PositionX[0]);
+                double ScaleY = (height - 30) / (PositionY[1] - PositionY[0]);
                 //设置笔刷
                 SolidBrush sb = new SolidBrush(Color.Red);
                 if (CitiesInMap.Image != null) CitiesInMap.Image.Dispose();
@@ -301,8 +301,8 @@ namespace FENRINOR
                 for (int iPosition = 0; iPosition < CitiesNum; iPosition++)
                 {
                     //计算城市映射到窗体中的坐标
-                    x_image = (CitiesPosition[iPosition, 0] - PositionX[0]) * CenterX;
-                    y_image = (CitiesPosition[iPosition, 1] - PositionY[0]) * CenterY;
+                    x_image = (CitiesPosition[iPosition, 0] - PositionX[0]) * ScaleX;
+                    y_image = (CitiesPosition[iPosition, 1] - PositionY[0]) * ScaleY;
                     g.FillEllipse(sb, new RectangleF((float)x_image, (float)y_image, 5f, 5f));
                     ShowProcessing(iPosition + 1);
                 }
@@ -321,8 +321,8 @@ namespace FENRINOR
                     double width = (double)CitiesInMap.Width;
                     double height = (double)CitiesInMap.Height;
                     //设置开始点的坐标与结束点的坐标
-                    double CenterX = (width - 30) / (PositionX[1] - PositionX[0]);
-                    double CenterY = (height - 30) / (PositionY[1] - PositionY[0]);
+                    double ScaleX = (width - 30) / (PositionX[1] - PositionX[0]);
+                    double ScaleY = (height - 30) / (PositionY[1] - PositionY[0]);
                     //设置笔刷
                     SolidBrush sb = new SolidBrush(Color.Red);
                     if (CitiesInMap.Image != null) CitiesInMap.Image.Dispose();
@@ -336,8 +336,8 @@ namespace FENRINOR
                     for (int iPosition = 0; iPosition < CitiesNum; iPosition++)
                     {
                         //计算城市映射到窗体中的坐标
-                        x_image_L = (CitiesPosition[iPosition, 0] - PositionX[0]) * CenterX;
-                        y_image_L = (CitiesPosition[iPosition, 1] - PositionY[0]) * CenterY;
+                        x_image_L = (CitiesPosition[iPosition, 0] - PositionX[0]) * ScaleX;
+                        y_image_L = (CitiesPosition[iPosition, 1] - PositionY[0]) * ScaleY;
                         g.FillEllipse(sb, new RectangleF((float)x_image_L, (float)y_image_L, 5f, 5f));
                         ShowProcessing(iPosition);
                     }
@@ -352,18 +352,18 @@ namespace FENRINOR
                     // back to the start is added after the loop.
                     for (int iPaths = 1; iPaths < CitiesNum; iPaths++)
                     {
-                        x_image_from = (CitiesPosition[Path[iPaths - 1], 0] - PositionX[0]) * CenterX;
-                        y_image_from = (CitiesPosition[Path[iPaths - 1], 1] - PositionY[0]) * CenterY;
-                        x_image_to = (CitiesPosition[Path[iPaths], 0] - PositionX[0]) * CenterX;
-                        y_image_to = (CitiesPosition[Path[iPaths], 1] - PositionY[0]) * CenterY;
+                        x_image_from = (CitiesPosition[Path[iPaths - 1], 0] - PositionX[0]) * ScaleX;
+                        y_image_from = (CitiesPosition[Path[iPaths - 1], 1] - PositionY[0]) * ScaleY;
+                        x_image_to = (CitiesPosition[Path[iPaths], 0] - PositionX[0]) * ScaleX;
+                        y_image_to = (CitiesPosition[Path[iPaths], 1] - PositionY[0]) * ScaleY;
                         g.DrawLine(p, new PointF((float)x_image_from, (float)y_image_from), new PointF((float)x_image_to, (float)y_image_to));
                         ShowProcessing(iPaths);
                     }
                     //绘制首位相连的点
-                    x_image_from = (CitiesPosition[Path[0], 0] - PositionX[0]) * CenterX;
-                    y_image_from = (CitiesPosition[Path[0], 1] - PositionY[0]) * CenterY;
-                    x_image_to = (CitiesPosition[Path[CitiesNum - 1], 0] - PositionX[0]) * CenterX;
-                    y_image_to = (CitiesPosition[Path[CitiesNum - 1], 1] - PositionY[0]) * CenterY;
+                    x_image_from = (CitiesPosition[Path[0], 0] - PositionX[0]) * ScaleX;
+                    y_image_from = (CitiesPosition[Path[0], 1] - PositionY[0]) * ScaleY;
+                    x_image_to = (CitiesPosition[Path[CitiesNum - 1], 0] - PositionX[0]) * ScaleX;
+                    y_image_to = (CitiesPosition[Path[CitiesNum - 1], 1] - PositionY[0]) * ScaleY;
                     // Closing edge from the last city back to Path[0], which completes the round
                     // trip.
                     g.DrawLine(p, new PointF((float)x_image_from, (float)y_image_from), new PointF((float)x_image_to, (float)y_image_to));
@@ -377,8 +377,8 @@ namespace FENRINOR
                 double width = (double)CitiesInMap.Width;
                 double height = (double)CitiesInMap.Height;
                 //设置开始点的坐标与结束点的坐标
-                double CenterX = (width - 30) / (PositionX[1] - PositionX[0]);
-                double CenterY = (height - 30) / (PositionY[1] - PositionY[0]);
+                double ScaleX = (width - 30) / (PositionX[1] - PositionX[0]);
+                double ScaleY = (height - 30) / (PositionY[1] - PositionY[0]);
                 //设置笔刷
                 SolidBrush sb = new SolidBrush(Color.Red);
                 if (CitiesInMap.Image != null) CitiesInMap.Image.Dispose();
@@ -392,8 +392,8 @@ namespace FENRINOR
                 for (int iPosition = 0; iPosition < CitiesNum; iPosition++)
                 {
                     //计算城市映射到窗体中的坐标
-                    x_image = (CitiesPosition[iPosition, 0] - PositionX[0]) * CenterX;
-                    y_image = (CitiesPosition[iPosition, 1] - PositionY[0]) * CenterY;
+                    x_image = (CitiesPosition[iPosition, 0] - PositionX[0]) * ScaleX;
+                    y_image = (CitiesPosition[iPosition, 1] - PositionY[0]) * ScaleY;
                     g.FillEllipse(sb, new RectangleF((float)x_image, (float)y_image, 5f, 5f));
                     ShowProcessing(iPosition);
                 }
@@ -406,18 +406,18 @@ namespace FENRINOR
                 setBar(1, CitiesNum - 1);
                 for (int iPaths = 1; iPaths < CitiesNum; iPaths++)
                 {
-                    x_image_from = (CitiesPosition[Path[iPaths - 1], 0] - PositionX[0]) * CenterX;
-                    y_image_from = (CitiesPosition[Path[iPaths - 1], 1] - PositionY[0]) * CenterY;
-                    x_image_to = (CitiesPosition[Path[iPaths], 0] - PositionX[0]) * CenterX;
-                    y_image_to = (CitiesPosition[Path[iPaths], 1] - PositionY[0]) * CenterY;
+                    x_image_from = (CitiesPosition[Path[iPaths - 1], 0] - PositionX[0]) * ScaleX;
+                    y_image_from = (CitiesPosition[Path[iPaths - 1], 1] - PositionY[0]) * ScaleY;
+                    x_image_to = (CitiesPosition[Path[iPaths], 0] - PositionX[0]) * ScaleX;
+                    y_image_to = (CitiesPosition[Path[iPaths], 1] - PositionY[0]) * ScaleY;
                     g.DrawLine(p, new PointF((float)x_image_from, (float)y_image_from), new PointF((float)x_image_to, (float)y_image_to));
                     ShowProcessing(iPaths);
                 }
                 //绘制首位相连的点
-                x_image_from = (CitiesPosition[Path[0], 0] - PositionX[0]) * CenterX;
-                y_image_from = (CitiesPosition[Path[0], 1] - PositionY[0]) * CenterY;
-                x_image_to = (CitiesPosition[Path[CitiesNum - 1], 0] - PositionX[0]) * CenterX;
-                y_image_to = (CitiesPosition[Path[CitiesNum - 1], 1] - PositionY[0]) * CenterY;
+                x_image_from = (CitiesPosition[Path[0], 0] - PositionX[0]) * ScaleX;
+                y_image_from = (CitiesPosition[Path[0], 1] - PositionY[0]) * ScaleY;
+                x_image_to = (CitiesPosition[Path[CitiesNum - 1], 0] - PositionX[0]) * ScaleX;
+                y_image_to = (CitiesPosition[Path[CitiesNum - 1], 1] - PositionY[0]) * ScaleY;
                 g.DrawLine(p, new PointF((float)x_image_from, (float)y_image_from), new PointF((float)x_image_to, (float)y_image_to));
                 CitiesInMap.Image = img;
                 g.Dispose(); sb.Dispose(); p.Dispose();
@@ -433,18 +433,18 @@ namespace FENRINOR
                 Action<int, double> actionDelegate = (iterationCountTemp, minimumLengthTemp) =>
                 {
                     //更新优化程度
-                    double ImprovementTimes = CurrentTourLength == Double.PositiveInfinity ? 0 : CurrentTourLength - minimumLengthTemp;
+                    double Improvement = CurrentTourLength == Double.PositiveInfinity ? 0 : CurrentTourLength - minimumLengthTemp;
                     // Shown as "(t=iteration),improvement" rounded to whole units, for example
                     // "(t=1510),117".
-                    labelImprovement.Text = "(t=" + iterationCountTemp.ToString() + ")," + ImprovementTimes.ToString("F0");
+                    labelImprovement.Text = "(t=" + iterationCountTemp.ToString() + ")," + Improvement.ToString("F0");
                 };
                 labelImprovement.Invoke(actionDelegate, iterationCount, minimumLength); //MAIN线程更新值
             }
             else
             {
                 //更新优化程度
-                double ImprovementTimes = CurrentTourLength == Double.PositiveInfinity ? 0 : CurrentTourLength - minimumLength;
-                labelImprovement.Text = "(t=" + iterationCount.ToString() + ")," + ImprovementTimes.ToString("F0");
+                double Improvement = CurrentTourLength == Double.PositiveInfinity ? 0 : CurrentTourLength - minimumLength;
+                labelImprovement.Text = "(t=" + iterationCount.ToString() + ")," + Improvement.ToString("F0");
             }
             //更新
             if (labelCurrentTourLength.InvokeRequired)
@@ -517,7 +517,7 @@ namespace FENRINOR
             // nearest unvisited city from the one before it.
             int[] result = new int[CitiesNum];
             //声明局部变量最小距离
-            double iDistanceMinimum = Double.PositiveInfinity;
+            double dDistanceMinimum = Double.PositiveInfinity;
             //设置标记
             int iFlag = 0;
             //初始化变量
@@ -535,17 +535,17 @@ namespace FENRINOR
             for (int iCities = 1; iCities < CitiesNum; iCities++)
             {
                 //首先初始化各参数，为以后的城市做决策
-                iDistanceMinimum = Double.PositiveInfinity;
+                dDistanceMinimum = Double.PositiveInfinity;
                 //idistance 是不断更新的，这一步是遍历所有的城市的距离，然后遍历算出最小的一个
                 for (int j = 0; j < CitiesNum; j++)
                 {
                     //当当前城市遍历的下一个城市的距离比现在的最短距离小，并且该城市没有被遍历过
-                    if (CityDistance[result[iCities - 1], j] < iDistanceMinimum && VisitedCity[j] == 0)
+                    if (CityDistance[result[iCities - 1], j] < dDistanceMinimum && VisitedCity[j] == 0)
                     {
                         //迭代的下一个城市
                         iNextP = j;
                         //更新当前到达城市的的最短城市距离
-                        iDistanceMinimum = CityDistance[result[iCities - 1], j];
+                        dDistanceMinimum = CityDistance[result[iCities - 1], j];
                     }
                 }
                 ShowProcessing(iCities);
@@ -554,7 +554,7 @@ namespace FENRINOR
                 //存储当前路径方案为，该城市的序号，固定的从位置收到迭代来到这儿
                 result[iCities] = iNextP;
                 //更新当前迭代信息
-                WriteProgressInfo(iCities, iDistanceMinimum);
+                WriteProgressInfo(iCities, dDistanceMinimum);
             }
             //更新当前的到最优解，求得最终的当前最短距离,首位相连得到最短路径
             TotalLength = 0;
@@ -597,23 +597,23 @@ namespace FENRINOR
             AntCount = CitiesNum;
             TPheromone = new double[CitiesNum, CitiesNum];
             nij = new double[CitiesNum, CitiesNum];
-            oT = new double[CitiesNum, CitiesNum];
+            DeltaPheromone = new double[CitiesNum, CitiesNum];
             IfCitiesVisited = new int[AntCount, CitiesNum];
             CitiesToGo = new int[AntCount, CitiesNum];
             AntGoal = new int[AntCount, CitiesNum];
             ACOOptDistance = new double[AntCount];
             //初始化 信息素矩阵和启发式因子
-            for (int iLine = 0; iLine < CitiesNum; iLine++)
+            for (int iRow = 0; iRow < CitiesNum; iRow++)
             {
-                for (int iDecline = 0; iDecline < CitiesNum; iDecline++)
+                for (int iCol = 0; iCol < CitiesNum; iCol++)
                 {
-                    TPheromone[iLine, iDecline] = 1;
-                    if (iLine != iDecline)
+                    TPheromone[iRow, iCol] = 1;
+                    if (iRow != iCol)
                     {
                         // 由于两个城市之间的距离是不变的，所以这里计算距离的倒数将有利于缩小取值的范围，也可以自由定义
-                        nij[iLine, iDecline] = 1.0 / CityDistance[iLine, iDecline];
+                        nij[iRow, iCol] = 1.0 / CityDistance[iRow, iCol];
                     }
-                    oT[iLine, iDecline] = 0;
+                    DeltaPheromone[iRow, iCol] = 0;
                 }
             }
 
@@ -671,19 +671,19 @@ namespace FENRINOR
                 //设置进度条
                 setBar(0, CitiesNum);
                 //迭代进行信息素更新
-                for (int iCitiesLine = 0; iCitiesLine < CitiesNum; iCitiesLine++)
+                for (int iCitiesRow = 0; iCitiesRow < CitiesNum; iCitiesRow++)
                 {
-                    for (int iCitiesDecline = 0; iCitiesDecline < CitiesNum; iCitiesDecline++)
+                    for (int iCitiesCol = 0; iCitiesCol < CitiesNum; iCitiesCol++)
                     {
                         //更新信息素矩阵
-                        TPheromone[iCitiesLine, iCitiesDecline] = (1 - p) * TPheromone[iCitiesLine, iCitiesDecline] + oT[iCitiesLine, iCitiesDecline];
+                        TPheromone[iCitiesRow, iCitiesCol] = (1 - p) * TPheromone[iCitiesRow, iCitiesCol] + DeltaPheromone[iCitiesRow, iCitiesCol];
                         //本次的新信息素已经加入，清零后留给下一次迭代
-                        oT[iCitiesLine, iCitiesDecline] = 0;
+                        DeltaPheromone[iCitiesRow, iCitiesCol] = 0;
                         //调整信息素在约束的范围内
-                        if (TPheromone[iCitiesLine, iCitiesDecline] < PhenomenonEvaporation) TPheromone[iCitiesLine, iCitiesDecline] = PhenomenonEvaporation;
-                        if (TPheromone[iCitiesLine, iCitiesDecline] > PhenomenonRangeMax) TPheromone[iCitiesLine, iCitiesDecline] = PhenomenonRangeMax;
+                        if (TPheromone[iCitiesRow, iCitiesCol] < PheromoneMin) TPheromone[iCitiesRow, iCitiesCol] = PheromoneMin;
+                        if (TPheromone[iCitiesRow, iCitiesCol] > PheromoneMax) TPheromone[iCitiesRow, iCitiesCol] = PheromoneMax;
                     }
-                    ShowProcessing(iCitiesLine + 1);
+                    ShowProcessing(iCitiesRow + 1);
                 }
                 //设置进度条
                 setBar(0, AntCount);
@@ -800,11 +800,11 @@ namespace FENRINOR
                     for (int j = 0; j < CitiesNum - 1; j++)
                     {
                         //按照该蚂蚁路径长度的倒数新增信息素
-                        oT[AntGoal[iAnts, j], AntGoal[iAnts, j + 1]] = oT[AntGoal[iAnts, j], AntGoal[iAnts, j + 1]] + (100 / ACOOptDistance[iAnts]);
+                        DeltaPheromone[AntGoal[iAnts, j], AntGoal[iAnts, j + 1]] = DeltaPheromone[AntGoal[iAnts, j], AntGoal[iAnts, j + 1]] + (100 / ACOOptDistance[iAnts]);
                     }
                     // Closing edge from the last city back to the start, so the deposit covers the
                     // full round trip.
-                    oT[AntGoal[iAnts, CitiesNum - 1], AntGoal[iAnts, 0]] = oT[AntGoal[iAnts, CitiesNum - 1], AntGoal[iAnts, 0]] + (100.0 / ACOOptDistance[iAnts]);
+                    DeltaPheromone[AntGoal[iAnts, CitiesNum - 1], AntGoal[iAnts, 0]] = DeltaPheromone[AntGoal[iAnts, CitiesNum - 1], AntGoal[iAnts, 0]] + (100.0 / ACOOptDistance[iAnts]);
                 }
                 catch (Exception)
                 {

@@ -193,7 +193,7 @@ namespace FENRINOR.Tests
                 Assert.Equal(1160, drawn(), 6);
                 Assert.Equal(0, drawnOther);
                 // Each iteration adds only its own deposits, so no trail is driven up to the cap.
-                Assert.True(((double[,])field("TPheromone")).Cast<double>().Max() < (double)field("PhenomenonRangeMax"));
+                Assert.True(((double[,])field("TPheromone")).Cast<double>().Max() < (double)field("PheromoneMax"));
                 AssertBarFull(form);
             }
         }
