@@ -80,7 +80,6 @@ namespace FENRINOR
             OpenFileDialog openFileDialog = new OpenFileDialog();
             openFileDialog.Filter = "(*.tsp;)|*.tsp;";
             openFileDialog.InitialDirectory = Application.StartupPath + "\\TSP Files";
-            String strPath;
             if (openFileDialog.ShowDialog() == DialogResult.OK)
             {
                 //先停止正在运行的求解线程，并清除它最后写下的显示
@@ -91,8 +90,7 @@ namespace FENRINOR
                 // lowers the first, and the recorded maximum is never below 0.
                 PositionX = new double[2] { Double.MaxValue, 0 };
                 PositionY = new double[2] { Double.MaxValue, 0 };
-                strPath = openFileDialog.FileName;
-                StreamReader sRead = new StreamReader(strPath);
+                StreamReader sRead = new StreamReader(openFileDialog.FileName);
                 string strText;
                 //标记是否已经到了城市坐标位置
                 String strFlag = "no";
@@ -255,8 +253,8 @@ namespace FENRINOR
             {
                 Action actionDelegate = () =>
                 {
-                    double width = (double)CitiesInMap.Width;
-                    double height = (double)CitiesInMap.Height;
+                    double width = CitiesInMap.Width;
+                    double height = CitiesInMap.Height;
                     //设置开始点的坐标与结束点的坐标
                     double ScaleX = (width - 30) / (PositionX[1] - PositionX[0]);
                     double ScaleY = (height - 30) / (PositionY[1] - PositionY[0]);
@@ -284,8 +282,8 @@ namespace FENRINOR
             }
             else
             {
-                double width = (double)CitiesInMap.Width;
-                double height = (double)CitiesInMap.Height;
+                double width = CitiesInMap.Width;
+                double height = CitiesInMap.Height;
                 //设置开始点的坐标与结束点的坐标
                 double ScaleX = (width - 30) / (PositionX[1] - PositionX[0]);
                 double ScaleY = (height - 30) / (PositionY[1] - PositionY[0]);
@@ -318,8 +316,8 @@ namespace FENRINOR
             {
                 Action actionDelegate = () =>
                 {
-                    double width = (double)CitiesInMap.Width;
-                    double height = (double)CitiesInMap.Height;
+                    double width = CitiesInMap.Width;
+                    double height = CitiesInMap.Height;
                     //设置开始点的坐标与结束点的坐标
                     double ScaleX = (width - 30) / (PositionX[1] - PositionX[0]);
                     double ScaleY = (height - 30) / (PositionY[1] - PositionY[0]);
@@ -374,8 +372,8 @@ namespace FENRINOR
             }
             else
             {
-                double width = (double)CitiesInMap.Width;
-                double height = (double)CitiesInMap.Height;
+                double width = CitiesInMap.Width;
+                double height = CitiesInMap.Height;
                 //设置开始点的坐标与结束点的坐标
                 double ScaleX = (width - 30) / (PositionX[1] - PositionX[0]);
                 double ScaleY = (height - 30) / (PositionY[1] - PositionY[0]);
@@ -504,10 +502,9 @@ namespace FENRINOR
             TotalLength = Double.PositiveInfinity;
             CurrentTourLength = Double.PositiveInfinity;
             //创建新线程
-            Thread thFormReflash = new Thread(new ThreadStart(GreedyAlgorithm));
-            thFormReflash.IsBackground = true;
-            thSolver = thFormReflash;
-            thFormReflash.Start();
+            thSolver = new Thread(new ThreadStart(GreedyAlgorithm));
+            thSolver.IsBackground = true;
+            thSolver.Start();
         }
 
         //贪心算法
@@ -518,8 +515,6 @@ namespace FENRINOR
             int[] result = new int[CitiesNum];
             //声明局部变量最小距离
             double dDistanceMinimum = Double.PositiveInfinity;
-            //设置标记
-            int iFlag = 0;
             //初始化变量
             for (int i = 0; i < CitiesNum; i++)
             { Path[i] = 0; VisitedCity[i] = 0; result[i] = -1; }
@@ -584,10 +579,9 @@ namespace FENRINOR
             TotalLength = Double.PositiveInfinity;
             CurrentTourLength = Double.PositiveInfinity;
             //创建新线程
-            Thread thFormReflash = new Thread(new ThreadStart(ACOAlgorithm));
-            thFormReflash.IsBackground = true;
-            thSolver = thFormReflash;
-            thFormReflash.Start();
+            thSolver = new Thread(new ThreadStart(ACOAlgorithm));
+            thSolver.IsBackground = true;
+            thSolver.Start();
         }
 
         //ACO算法函数
